@@ -1,0 +1,41 @@
+using renviTra;
+using renviTra.nsPdfEditor.Interop.detail;
+using System;
+using wchar_t = System.Char;
+
+namespace nsPDFEditor_CLR
+{
+  public partial class ClrAnnotImplementProperties : OwnedAnnotImplProperties
+  {
+    /// <summary>
+    /// The valid byte sits at 24, after the property list at offset 0 that
+    /// ClrAnnotation.ImpProperties copies.
+    /// </summary>
+    public unsafe bool Valid
+    {
+      get
+      {
+        return (*(byte*)((IntPtr)GetReference() + 24) != 0);
+      }
+      set
+      {
+        if (value)
+        {
+          *(sbyte*)((IntPtr)GetReference() + 24) = 1;
+        }
+        else
+        {
+          *(sbyte*)((IntPtr)GetReference() + 24) = 0;
+        }
+      }
+    }
+
+    unsafe AnnotImplementProperties* mAnnotImpProperties
+    {
+      get
+      {
+        return GetReference();
+      }
+    }
+  }
+}

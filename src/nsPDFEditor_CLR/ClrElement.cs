@@ -1,0 +1,26 @@
+namespace nsPDFEditor_CLR
+{
+    using global::renviTra;
+    using renviTra.nsPdfEditor.Interop.detail;
+
+    public class ClrShadingElement :
+        global::nsPDFEditor_CLR.ClrElement
+    {
+        /// <summary>
+        /// The shading pointer is passed up to the base class as a generic element pointer.
+        /// </summary>
+        public unsafe ClrShadingElement(ShadingElement* ins)
+            : base((Element*)ins)
+        {
+        }
+    }
+
+    public enum ClrElementType
+    {
+        Null,
+        Text,
+        Path,
+        Image,
+        Shading
+    }
+}

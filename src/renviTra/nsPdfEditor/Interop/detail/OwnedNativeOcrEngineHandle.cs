@@ -1,0 +1,46 @@
+namespace renviTra.nsPdfEditor.Interop.detail
+{
+    using System.Runtime.InteropServices;
+
+    public abstract partial class OwnedNativeOcrEngineHandle : NativeOcrEngineHandle
+    {
+        /// <summary>
+        /// Ownership flag that decides whether dispose releases the engine.
+        /// </summary>
+        private bool mNeedRelease;
+
+        public unsafe OwnedNativeOcrEngineHandle(OcrEngine* ptr, [MarshalAs(UnmanagedType.U1)] bool needRelease)
+            : base(ptr)
+        {
+            this.mNeedRelease = needRelease;
+        }
+
+        /// <summary>
+        /// The base dispose always runs through finally, even if cleanup throws.
+        /// </summary>
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    this.beb();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+
+            try
+            {
+                this.bea();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace std
+{
+    using Microsoft.VisualC;
+
+    /// <summary>
+    /// Native C++ type marker; its Swap has an empty body, so calling it changes nothing.
+    /// </summary>
+    [
+        Microsoft.VisualC.DebugInfoInPDBAttribute,
+        Microsoft.VisualC.MiscellaneousBitsAttribute(64),
+        global::System.Runtime.CompilerServices.NativeCppClassAttribute
+    ]
+    internal struct NativeSwapBlockC
+    {
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public unsafe static void Swap(
+            global::std.NativeSwapBlockC* _Left, 
+            global::std.NativeSwapBlockC* _Right)
+        {
+        }
+    }
+}
