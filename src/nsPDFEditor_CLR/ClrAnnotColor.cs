@@ -104,6 +104,11 @@ namespace nsPDFEditor_CLR
       }
     }
 
+    public unsafe ClrAnnotColor(AnnotColor* ins)
+      : this(ins, false)
+    {
+    }
+
     public unsafe bool Valid
     {
       get

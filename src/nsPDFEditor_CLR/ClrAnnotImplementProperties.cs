@@ -7,6 +7,11 @@ namespace nsPDFEditor_CLR
 {
   public partial class ClrAnnotImplementProperties : OwnedAnnotImplProperties
   {
+    public unsafe ClrAnnotImplementProperties(AnnotImplementProperties* ins)
+      : base(ins, false)
+    {
+    }
+
     /// <summary>
     /// The valid byte sits at 24, after the property list at offset 0 that
     /// ClrAnnotation.ImpProperties copies.

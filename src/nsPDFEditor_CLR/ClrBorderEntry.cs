@@ -7,6 +7,11 @@ namespace nsPDFEditor_CLR
 {
   public partial class ClrBorderEntry : OwnedBorderEntry
   {
+    public unsafe ClrBorderEntry(BorderEntry* ins)
+      : base(ins, false)
+    {
+    }
+
     /// <summary>
     /// Layout: ints at 0, 4 and 8, a dash array at 12 (copied by ClrAnnotation.Border) and the
     /// valid byte at 36.

@@ -7,6 +7,26 @@ namespace nsPDFEditor_CLR
 {
   public partial class ClrBorderStyle : OwnedBorderStyle, ICloneable
   {
+    public unsafe ClrBorderStyle(BorderStyle* ins)
+      : base(ins, false)
+    {
+    }
+
+    /// <summary>
+    /// The copy is a new native style this wrapper owns: style, width, the name array via
+    /// Module1.yl and the valid byte are copied, and the source is left as it was.
+    /// </summary>
+    public unsafe ClrBorderStyle(ClrBorderStyle source)
+      : base(Module1.New<BorderStyle>(), true)
+    {
+      BorderStyle* v1 = mBorderStyle;
+      BorderStyle* v2 = source.mBorderStyle;
+      *(int*)v1 = *(int*)v2;
+      *(int*)((IntPtr)v1 + 4) = *(int*)((IntPtr)v2 + 4);
+      Module1.yl((std.StdNameArray*)((IntPtr)v1 + 8), (std.StdNameArray*)((IntPtr)v2 + 8));
+      *(sbyte*)((IntPtr)v1 + 32) = *(sbyte*)((IntPtr)v2 + 32);
+    }
+
     /// <summary>
     /// Layout: style int at 0, width at 4, a name array at 8 and the valid byte at 32.
     /// </summary>

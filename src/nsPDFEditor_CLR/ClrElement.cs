@@ -3,6 +3,19 @@ namespace nsPDFEditor_CLR
     using global::renviTra;
     using renviTra.nsPdfEditor.Interop.detail;
 
+    /// <summary>
+    /// Borrowed view of a native page element.
+    /// </summary>
+    public class ClrElement
+    {
+        private unsafe Element* mElement;
+
+        public unsafe ClrElement(Element* ins)
+        {
+            this.mElement = ins;
+        }
+    }
+
     public class ClrShadingElement :
         global::nsPDFEditor_CLR.ClrElement
     {

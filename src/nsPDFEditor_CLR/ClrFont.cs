@@ -51,3 +51,17 @@ namespace nsPDFEditor_CLR
         Italic
     }
 }
+namespace nsPDFEditor_CLR
+{
+    using renviTra;
+
+    /// <summary>
+    /// A watermark's font, borrowed from the watermark that holds it.
+    /// </summary>
+    public class ClrWaterFont : global::renviTra.nsPdfEditor.Interop.detail.NativeFontHandle
+    {
+        public unsafe ClrWaterFont(WaterFont* ins) : base(ins)
+        {
+        }
+    }
+}

@@ -14,6 +14,40 @@ namespace nsPDFEditor_CLR
         {
         }
 
+        public unsafe void SetLanguage(System.Collections.Generic.ICollection<OcrEngine.RecognizeLanguages> languages)
+        {
+            int[] ids = new int[languages.Count];
+            int i = 0;
+            foreach (OcrEngine.RecognizeLanguages language in languages)
+            {
+                ids[i++] = (int)language;
+            }
+            renviTra.OcrEngine.SetLanguages(mEngine, ids);
+        }
+
+        public unsafe bool IsScannedDocument(ClrDocument document)
+        {
+            return renviTra.OcrEngine.IsScanned(mEngine, document.op_Implicit());
+        }
+
+        /// <summary>
+        /// Reports each recognised page to notify, when there is one.
+        /// </summary>
+        public unsafe int PerformOCR(ClrDocument document, ClrNotification notify)
+        {
+            System.Action<int, int> progress = null;
+            if (notify != null)
+            {
+                progress = notify.OnProgress;
+            }
+            return renviTra.OcrEngine.Perform(mEngine, document.op_Implicit(), progress);
+        }
+
+        public unsafe void Cancel(bool bBlocking)
+        {
+            renviTra.OcrEngine.Cancel(mEngine);
+        }
+
         private unsafe renviTra.OcrEngine* mEngine
         {
             get

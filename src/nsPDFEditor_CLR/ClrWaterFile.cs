@@ -15,6 +15,11 @@ namespace nsPDFEditor_CLR
         private const int PageNumberOffset = 32;
         private const int FileTypeOffset = 36;
 
+        public unsafe ClrWaterFile(WaterFile* ins, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool needRelease) :
+            base((Watermark*)ins, needRelease)
+        {
+        }
+
         public unsafe string FilePath
         {
             get

@@ -23,7 +23,12 @@ using System.Drawing;
         private const int MaskHeightOffset = 60;
         private const int MaskDataOffset = 76;
         private const int RangeFirstOffset = 12;
-        private const int RangeLastOffset = 16;
+        private const int RangeLastOffset = 20;
+
+        public unsafe ClrWaterImage(WaterImageElement* ins, [MarshalAs(UnmanagedType.U1)] bool needRelease) :
+            base((Watermark*)ins, needRelease)
+        {
+        }
 
         private unsafe void doFreeData()
         {
@@ -141,7 +146,7 @@ using System.Drawing;
 
         /// <summary>
         /// Size is the distance between the range's first and last pointers, read at offsets 12 and
-        /// 16 inside the range.
+        /// 20 inside the range.
         /// </summary>
         private static unsafe uint rangeSize(NativeBufferRange* range)
         {

@@ -19,6 +19,17 @@ using System.Drawing;
         private const int FontStyleOffset = 28;
         private const int FontSizeOffset = 32;
         private const int UnderlineOffset = 72;
+        private const int ColorOffset = 76;
+
+        /// <summary>
+        /// Font and Color are borrowed views of the font and colour embedded in this watermark.
+        /// </summary>
+        public unsafe ClrWaterText(WaterText* ins, [MarshalAs(UnmanagedType.U1)] bool needRelease) :
+            base((Watermark*)ins, needRelease)
+        {
+            this.mFont = new ClrWaterFont((WaterFont*)((byte*)ins + FontOffset));
+            this.mColor = new ClrWaterColor((AnnotColor*)((byte*)ins + ColorOffset), false);
+        }
 
         public unsafe ClrWaterTextStyleType TextStyle
         {
@@ -105,6 +116,18 @@ using System.Drawing;
             {
                 return (WaterText*)(this.GetReference());
             }
+        }
+    }
+
+    /// <summary>
+    /// A watermark's text colour: the same record as an annotation colour.
+    /// </summary>
+    public class ClrWaterColor :
+        global::nsPDFEditor_CLR.ClrAnnotColor
+    {
+        public unsafe ClrWaterColor(AnnotColor* ins, [MarshalAs(UnmanagedType.U1)] bool needRelease) :
+            base(ins, needRelease)
+        {
         }
     }
 }

@@ -17,6 +17,14 @@ namespace nsPDFEditor_CLR
         {
         }
 
+        /// <summary>
+        /// A new watermark record created in the owner's native collection, which owns it.
+        /// </summary>
+        public unsafe ClrWatermark(ClrWatermarks owner) :
+            base(Watermarks.Add(owner.op_Implicit()), false)
+        {
+        }
+
         private unsafe Watermark* mWatermark
         {
             get

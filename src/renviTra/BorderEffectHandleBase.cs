@@ -143,6 +143,10 @@ namespace nsPDFEditor_CLR
 {
 	public partial class ClrBorderEffect : global::renviTra.nsPdfEditor.Interop.detail.OwnedBorderEffectHandle
 	{
+		unsafe public ClrBorderEffect(global::renviTra.BorderEffect* ins) : base(ins, false)
+		{
+		}
+
 		unsafe public bool Valid
 		{
 			[return: MarshalAs(UnmanagedType.U1)]

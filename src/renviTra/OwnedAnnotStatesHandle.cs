@@ -88,6 +88,10 @@ namespace nsPDFEditor_CLR
 {
 	public partial class ClrAnnotStates : global::renviTra.nsPdfEditor.Interop.detail.OwnedAnnotStatesHandle
 	{
+		unsafe public ClrAnnotStates(global::renviTra.AnnotStates* ins) : base(ins, false)
+		{
+		}
+
 		/// <summary>
 		/// All three fields overlap at offset 0. Only the one matching StateModel holds a
 		/// meaningful value, and writing one overwrites the others.

@@ -60,6 +60,23 @@ namespace renviTra
                         GC.SuppressFinalize(this);
                     }
 
+                    ~AnnotationHandle()
+                    {
+                        Dispose(false);
+                    }
+
+                    protected virtual void Dispose(bool disposing)
+                    {
+                        if (disposing)
+                        {
+                            Detach();
+                        }
+                        else
+                        {
+                            Release();
+                        }
+                    }
+
                 }
                 #endregion AnnotationHandle
             }

@@ -93,6 +93,23 @@ namespace nsPDFEditor_CLR
       System.Drawing.Bitmap DetachOutput();
   }
 
+  /// <summary>
+  /// Told of the progress of a long task, such as OCR after each page.
+  /// </summary>
+  public interface ClrNotification {
+      void OnProgress(int done, int total);
+  }
+
+  /// <summary>
+  /// A page region, in page units.
+  /// </summary>
+  public struct ClrRect {
+      public float Left;
+      public float Top;
+      public float Right;
+      public float Bottom;
+  }
+
   public interface ClrRenderTask : System.IDisposable {
       nsPDFEditor_CLR.ClrPage Page { get; set; }
 

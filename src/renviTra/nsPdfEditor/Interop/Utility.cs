@@ -134,5 +134,38 @@ namespace renviTra.nsPdfEditor.Interop
         static HandlerDispatcher()
         {
         }
+
+        /// <summary>
+        /// Has the engine report messages of this type to Dispatch; registering again changes
+        /// nothing.
+        /// </summary>
+        public static unsafe void EnableMessageHandler(ErrorMessageType type)
+        {
+            MessageChannel.Register(type, Dispatch);
+        }
+
+        /// <summary>
+        /// Hands a native report to the delegates of the matching Utility event, if any.
+        /// </summary>
+        private static unsafe void Dispatch(ErrorMessageType type, int code, char* message)
+        {
+            ErrorHandler handler;
+            switch (type)
+            {
+                case ErrorMessageType.Warning:
+                    handler = mWarning;
+                    break;
+                case ErrorMessageType.Error:
+                    handler = mError;
+                    break;
+                case ErrorMessageType.CriticalError:
+                    handler = mCriticalError;
+                    break;
+                default:
+                    handler = mFatalError;
+                    break;
+            }
+            handler?.Invoke(code, new string(message));
+        }
     }
 }

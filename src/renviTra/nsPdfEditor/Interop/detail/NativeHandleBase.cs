@@ -49,5 +49,22 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        ~NativeHandleBase()
+        {
+            this.Dispose(false);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.resetPointerOnDispose();
+            }
+            else
+            {
+                this.resetPointerOnFinalize();
+            }
+        }
     }
 }

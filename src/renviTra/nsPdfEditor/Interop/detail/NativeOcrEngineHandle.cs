@@ -42,5 +42,22 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        ~NativeOcrEngineHandle()
+        {
+            this.Dispose(false);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.resetPointerOnDispose();
+            }
+            else
+            {
+                this.resetPointerOnFinalize();
+            }
+        }
     }
 }

@@ -39,6 +39,23 @@ namespace renviTra.nsPdfEditor.Interop.detail
             GC.SuppressFinalize(this);
         }
 
+        ~NativeWatermarksHandle()
+        {
+            this.Dispose(false);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.resetPointerOnDispose();
+            }
+            else
+            {
+                this.resetPointerOnFinalize();
+            }
+        }
+
         [global::System.Runtime.CompilerServices.SpecialName]
         public unsafe Watermarks* op_Implicit()
         {

@@ -16,6 +16,27 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.mNeedRelease = needRelease;
         }
 
+        private unsafe void bdk()
+        {
+            if (this.mNeedRelease)
+            {
+                Module1.delete((void*)this.GetPointer());
+            }
+
+            // Cleared on both paths, so the native object is released at most once.
+            this.mNeedRelease = false;
+        }
+
+        private unsafe void bdj()
+        {
+            if (this.mNeedRelease)
+            {
+                Module1.delete((void*)this.GetPointer());
+            }
+
+            this.mNeedRelease = false;
+        }
+
         /// <summary>
         /// Each cleanup path always reaches the base dispose through finally, even when cleanup
         /// throws.

@@ -15,6 +15,27 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.mNeedRelease = needRelease;
         }
 
+        private unsafe void beb()
+        {
+            if (this.mNeedRelease)
+            {
+                Module1.delete((void*)this.GetPointer());
+            }
+
+            // Cleared on both paths, so the native object is released at most once.
+            this.mNeedRelease = false;
+        }
+
+        private unsafe void bea()
+        {
+            if (this.mNeedRelease)
+            {
+                Module1.delete((void*)this.GetPointer());
+            }
+
+            this.mNeedRelease = false;
+        }
+
         /// <summary>
         /// The base dispose always runs through finally, even if cleanup throws.
         /// </summary>

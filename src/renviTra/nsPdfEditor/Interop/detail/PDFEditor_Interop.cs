@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using renviTra;
 
 namespace renviTra.nsPdfEditor.Interop.detail
 {
@@ -73,6 +74,10 @@ namespace nsPDFEditor_CLR
 {
 	public partial class ClrExData : renviTra.nsPdfEditor.Interop.detail.ExDataHandle
 	{
+		public unsafe ClrExData(renviTra.ExData* ins)
+			: base(ins, false)
+		{
+		}
 		public unsafe bool Valid
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -275,9 +280,9 @@ namespace nsPDFEditor_CLR
 		{
 			get
 			{
-				// The int at 388 is passed to the ClrAnnotation constructor together with the
-				// page, not used as a pointer.
-				return new ClrAnnotation(*(int*)((long)GetReference() + 388L), ParentPage);
+				// The pointer stored at 388 is the annotation this one replies to. The wrapper
+				// borrows it, together with this annotation's page.
+				return new ClrAnnotation(*(renviTra.Annotation**)((long)GetReference() + 388L), ParentPage);
 			}
 		}
 		public unsafe ClrExData ExData
@@ -359,6 +364,10 @@ namespace nsPDFEditor_CLR
 	}
 	public abstract partial class ClrMarkupAnnotWithPopup : ClrMarkupAnnot
 	{
+		public unsafe ClrMarkupAnnotWithPopup(renviTra.MarkupAnnotWithPopup* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnot*)ins, parent)
+		{
+		}
 		/// <summary>
 		/// The popup is embedded at offset 400 inside the owning annotation, not held through a
 		/// separate pointer. The returned wrapper aliases that storage.
@@ -371,8 +380,8 @@ namespace nsPDFEditor_CLR
 			}
 			set
 			{
-				// value must not be null, because GetPointer is called on it with no check.
-				renviTra.PopupAnnot* source = (renviTra.PopupAnnot*)value.GetPointer();
+				// value must not be null, because op_Implicit is called on it with no check.
+				renviTra.PopupAnnot* source = value.op_Implicit();
 				renviTra.PopupAnnot* target = (renviTra.PopupAnnot*)((long)GetReference() + 400L);
 				// Skips self-assignment, so the copy routine never reads from memory it is
 				// writing.
@@ -402,6 +411,10 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrTextAnnot : ClrMarkupAnnotWithPopup
 	{
+		public unsafe ClrTextAnnot(renviTra.TextAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnotWithPopup*)ins, parent)
+		{
+		}
 		public unsafe ClrTextNameEnum TextName
 		{
 			get
@@ -566,6 +579,10 @@ namespace nsPDFEditor_CLR
 {
 	public partial class ClrLineCap : renviTra.nsPdfEditor.Interop.detail.OwnedLineCapHandle
 	{
+		public unsafe ClrLineCap(renviTra.LineCap* ins)
+			: base(ins, false)
+		{
+		}
 		public unsafe bool Cap
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -750,6 +767,10 @@ namespace nsPDFEditor_CLR
 {
 	public partial class ClrMeasure : renviTra.nsPdfEditor.Interop.detail.OwnedMeasureHandle
 	{
+		public unsafe ClrMeasure(renviTra.Measure* ins)
+			: base(ins, false)
+		{
+		}
 		public unsafe bool Valid
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -792,6 +813,10 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrLineAnnot : ClrMarkupAnnotWithPopup
 	{
+		public unsafe ClrLineAnnot(renviTra.LineAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnotWithPopup*)ins, parent)
+		{
+		}
 		public unsafe ClrLineCap Cap
 		{
 			get
@@ -881,6 +906,10 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrTextMarkupAnnot : ClrMarkupAnnotWithPopup
 	{
+		public unsafe ClrTextMarkupAnnot(renviTra.TextMarkupAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnotWithPopup*)ins, parent)
+		{
+		}
 		[SpecialName]
 		public unsafe renviTra.TextMarkupAnnot* op_Implicit()
 		{
@@ -896,6 +925,10 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrSquareCircleAnnot : ClrMarkupAnnotWithPopup
 	{
+		public unsafe ClrSquareCircleAnnot(renviTra.SquareCircleAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnotWithPopup*)ins, parent)
+		{
+		}
 		/// <summary>
 		/// Four floats from 784 to 799. The getter copies them, and the setter needs at least four
 		/// elements.
@@ -936,6 +969,10 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrPolyAnnot : ClrMarkupAnnotWithPopup
 	{
+		public unsafe ClrPolyAnnot(renviTra.PolyAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnotWithPopup*)ins, parent)
+		{
+		}
 		public unsafe ClrPolyIntentEnum Intent
 		{
 			get
@@ -1117,6 +1154,10 @@ namespace nsPDFEditor_CLR
 {
 	public partial class ClrActionURI : renviTra.nsPdfEditor.Interop.detail.OwnedActionUriHandle
 	{
+		public unsafe ClrActionURI(renviTra.ActionURI* ins)
+			: base(ins, false)
+		{
+		}
 		public unsafe string URI
 		{
 			get
@@ -1144,6 +1185,17 @@ namespace nsPDFEditor_CLR
 			{
 				return GetReference();
 			}
+		}
+	}
+	/// <summary>
+	/// Borrowed view of a link's target, embedded in the link annotation.
+	/// </summary>
+	public class ClrTarget
+	{
+		private unsafe renviTra.Target* mTarget;
+		public unsafe ClrTarget(renviTra.Target* ins)
+		{
+			mTarget = ins;
 		}
 	}
 	public class ClrLinkAnnot : ClrAnnotation
@@ -1212,6 +1264,10 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrFreeTextAnnot : ClrMarkupAnnot
 	{
+		public unsafe ClrFreeTextAnnot(renviTra.FreeTextAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnot*)ins, parent)
+		{
+		}
 		public unsafe string DefaultAppearanceStr
 		{
 			get
@@ -1276,12 +1332,36 @@ namespace nsPDFEditor_CLR
 	}
 	public partial class ClrInkAnnot : ClrMarkupAnnotWithPopup
 	{
+		public unsafe ClrInkAnnot(renviTra.InkAnnot* ins, ClrPage parent)
+			: base((renviTra.MarkupAnnotWithPopup*)ins, parent)
+		{
+		}
 		private unsafe renviTra.InkAnnot* mInkAnnotation
 		{
 			get
 			{
 				return (renviTra.InkAnnot*)GetReference();
 			}
+		}
+	}
+	/// <summary>
+	/// Borrowed view of a native text layout. Disposing only clears mIns.
+	/// </summary>
+	public class ClrTextLayout : IDisposable
+	{
+		protected unsafe renviTra.TextLayout* mIns;
+		public unsafe ClrTextLayout(renviTra.TextLayout* ins)
+		{
+			mIns = ins;
+		}
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			mIns = null;
 		}
 	}
 	/// <summary>
