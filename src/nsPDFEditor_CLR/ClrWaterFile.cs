@@ -3,6 +3,7 @@ namespace nsPDFEditor_CLR
     using global::renviTra.nsPdfEditor.Interop.detail;
     using global::std;
     using renviTra;
+    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Exposes a native file watermark through fixed byte offsets, which must stay in step with the
@@ -15,7 +16,7 @@ namespace nsPDFEditor_CLR
         private const int PageNumberOffset = 32;
         private const int FileTypeOffset = 36;
 
-        public unsafe ClrWaterFile(WaterFile* ins, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool needRelease) :
+        public unsafe ClrWaterFile(WaterFile* ins, [MarshalAs(UnmanagedType.U1)] bool needRelease) :
             base((Watermark*)ins, needRelease)
         {
         }

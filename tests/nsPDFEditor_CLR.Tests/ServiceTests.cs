@@ -99,7 +99,9 @@ namespace nsPDFEditor_CLR.Tests
         public void OwnedWrappersFreeOnceAndBorrowedNever()
         {
             Watermark* element = Module1.New<Watermark>();
-            new ClrWaterElement(element, true).Dispose();
+            var watermark = new ClrWaterElement(element, true);
+            watermark.Dispose();
+            watermark.Dispose();
             renviTra.OcrEngine* ocr = Module1.New<renviTra.OcrEngine>();
             var engine = new ClrOcrEngine(ocr);
             engine.Dispose();
