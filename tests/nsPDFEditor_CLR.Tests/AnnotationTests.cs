@@ -176,6 +176,7 @@ namespace nsPDFEditor_CLR.Tests
             Assert.Equal(new[] { 1f, 0f, 0f }, text.InnerColor.Color);
             Assert.Equal(ClrMarkupExDataEnum.Unknown, text.ExData.EnumExData);
             Assert.True(text.ExData.Valid);
+            Assert.True(text.InReplyTo.op_Implicit() == null);
         }
 
         [Fact]

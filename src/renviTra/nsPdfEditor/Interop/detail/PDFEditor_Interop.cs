@@ -280,9 +280,9 @@ namespace nsPDFEditor_CLR
 		{
 			get
 			{
-				// The pointer stored at 388 is the annotation this one replies to. The wrapper
-				// borrows it, together with this annotation's page.
-				return new ClrAnnotation(*(renviTra.Annotation**)((long)GetReference() + 388L), ParentPage);
+				// The link to the annotation this one replies to is the 4-byte field at 388, before
+				// ExData at 392; it is handed to the constructor as the record pointer, with the page.
+				return new ClrAnnotation((renviTra.Annotation*)*(uint*)((long)GetReference() + 388L), ParentPage);
 			}
 		}
 		public unsafe ClrExData ExData
