@@ -29,11 +29,6 @@ namespace renviTra.nsPdfEditor.Interop.detail
 			return mPointer;
 		}
 
-		protected unsafe AnnotColor* GetPointer()
-		{
-			return mPointer;
-		}
-
 		protected unsafe AnnotColor* GetReference()
 		{
 			return mPointer;
@@ -81,11 +76,6 @@ namespace renviTra.nsPdfEditor.Interop.detail
 		}
 
 		public unsafe AnnotColor.Alpha* op_Implicit()
-		{
-			return mPointer;
-		}
-
-		protected unsafe AnnotColor.Alpha* GetPointer()
 		{
 			return mPointer;
 		}
