@@ -357,14 +357,14 @@ namespace nsPDFEditor_CLR
       } 
     }
     /// <summary>
-    /// Returns null when the parent page wrapper no longer holds a native pointer.
+    /// Returns null when there is no parent page, or its wrapper no longer holds a native pointer.
     /// </summary>
     protected unsafe renviTra.Page* mPage
     {
       get
       {
         ClrPage v1 = mParentPage;
-        if (v1.op_Implicit() != null)
+        if (v1 != null)
         {
           return v1.op_Implicit();
         }

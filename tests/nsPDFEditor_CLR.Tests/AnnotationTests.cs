@@ -57,6 +57,18 @@ namespace nsPDFEditor_CLR.Tests
             Assert.False(same.Equals((object)annot));
             Assert.True(annot.Equals((object)new ClrTextMarkupAnnot((TextMarkupAnnot*)annot.op_Implicit(), null)));
             Assert.True(annot != ClrAnnotFactory.GetAnnot(ClrAnnotTypesEnum.Highlight));
+
+            // The factory gives no parent page, so mPage has none to read.
+            Assert.True(new PageReader(annot.op_Implicit(), null).Page == null);
+            var page = new ClrPage(Module1.New<Page>());
+            Assert.True(new PageReader(annot.op_Implicit(), page).Page == page.op_Implicit());
+        }
+
+        private class PageReader : ClrAnnotation
+        {
+            public PageReader(Annotation* ins, ClrPage parent) : base(ins, parent) { }
+
+            public Page* Page => mPage;
         }
 
         [Fact]
