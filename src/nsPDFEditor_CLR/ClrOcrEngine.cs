@@ -31,6 +31,11 @@ namespace nsPDFEditor_CLR
         }
 
         /// <summary>
+        /// Held while an OCR runs, so that a blocking Cancel can wait for it to stop.
+        /// </summary>
+        private readonly object mPerforming = new object();
+
+        /// <summary>
         /// Reports each recognised page to notify, when there is one.
         /// </summary>
         public unsafe int PerformOCR(ClrDocument document, ClrNotification notify)
@@ -40,12 +45,24 @@ namespace nsPDFEditor_CLR
             {
                 progress = notify.OnProgress;
             }
-            return renviTra.OcrEngine.Perform(mEngine, document.op_Implicit(), progress);
+            lock (mPerforming)
+            {
+                return renviTra.OcrEngine.Perform(mEngine, document.op_Implicit(), progress);
+            }
         }
 
+        /// <summary>
+        /// With bBlocking, returns only once a running OCR has stopped.
+        /// </summary>
         public unsafe void Cancel(bool bBlocking)
         {
             renviTra.OcrEngine.Cancel(mEngine);
+            if (bBlocking)
+            {
+                lock (mPerforming)
+                {
+                }
+            }
         }
 
         private unsafe renviTra.OcrEngine* mEngine

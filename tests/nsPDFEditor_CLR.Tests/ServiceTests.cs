@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using renviTra;
 using renviTra.nsPdfEditor.Interop;
 using Xunit;
@@ -84,6 +86,19 @@ namespace nsPDFEditor_CLR.Tests
             Assert.Equal(1, engine.PerformOCR(scanned, cancelling));
             Assert.Equal(new[] { "1/3" }, cancelling.Calls);
             Assert.Equal(2, engine.PerformOCR(scanned, null));
+
+            // A blocking Cancel returns only once the OCR running on another thread has stopped.
+            bool finished = false;
+            var started = new ManualResetEventSlim();
+            var slow = new Progress { OnCall = () => { started.Set(); Thread.Sleep(200); finished = true; } };
+            int recognised = 0;
+            var worker = new Thread(() => recognised = engine.PerformOCR(new ClrDocument(Document.Load(false, false)), slow));
+            worker.Start();
+            started.Wait();
+            engine.Cancel(true);
+            Assert.True(finished);
+            worker.Join();
+            Assert.Equal(1, recognised);
         }
 
         [Fact]
