@@ -62,6 +62,19 @@ namespace nsPDFEditor_CLR.Tests
             Utility.Warning -= handler;
             Assert.True(MessageChannel.Report(ErrorMessageType.Warning, 7, "after removal"));
             Assert.Equal(new[] { "5 low memory" }, calls);
+
+            // Handlers added and removed at once from several threads are none of them lost.
+            int count = 0;
+            ErrorHandler[] handlers = new ErrorHandler[2000];
+            for (int i = 0; i < handlers.Length; i++)
+            {
+                handlers[i] = (code, message) => Interlocked.Increment(ref count);
+            }
+            Parallel.ForEach(handlers, h => Utility.Error += h);
+            MessageChannel.Report(ErrorMessageType.Error, 1, "each");
+            Parallel.ForEach(handlers, h => Utility.Error -= h);
+            MessageChannel.Report(ErrorMessageType.Error, 2, "none");
+            Assert.Equal(handlers.Length, count);
         }
 
         [Fact]

@@ -4,11 +4,13 @@ namespace renviTra.nsPdfEditor.Interop
     using renviTra;
     using System;
     using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
 
     public static class Utility
     {
         public static event ErrorHandler Warning
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 // Adding a handler also enables native reporting of warnings; removing the last
@@ -19,6 +21,7 @@ namespace renviTra.nsPdfEditor.Interop
                 HandlerDispatcher.EnableMessageHandler(ErrorMessageType.Warning);
             }
 
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 HandlerDispatcher.mWarning = (ErrorHandler)
@@ -29,6 +32,7 @@ namespace renviTra.nsPdfEditor.Interop
 
         public static event ErrorHandler Error
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 // Adding a handler also enables native error reporting; removing handlers leaves
@@ -39,6 +43,7 @@ namespace renviTra.nsPdfEditor.Interop
                 HandlerDispatcher.EnableMessageHandler(ErrorMessageType.Error);
             }
 
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 HandlerDispatcher.mError = (ErrorHandler)
@@ -49,6 +54,7 @@ namespace renviTra.nsPdfEditor.Interop
 
         public static event ErrorHandler CriticalError
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 // Adding a handler enables native critical-error reporting, which stays enabled
@@ -59,6 +65,7 @@ namespace renviTra.nsPdfEditor.Interop
                 HandlerDispatcher.EnableMessageHandler(ErrorMessageType.CriticalError);
             }
 
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 HandlerDispatcher.mCriticalError = (ErrorHandler)
@@ -69,6 +76,7 @@ namespace renviTra.nsPdfEditor.Interop
 
         public static event ErrorHandler FatalError
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
                 // Adding a handler enables native fatal-error reporting, which stays enabled after
@@ -79,6 +87,7 @@ namespace renviTra.nsPdfEditor.Interop
                 HandlerDispatcher.EnableMessageHandler(ErrorMessageType.FatalError);
             }
 
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 HandlerDispatcher.mFatalError = (ErrorHandler)
@@ -120,8 +129,7 @@ namespace renviTra.nsPdfEditor.Interop
     internal static partial class HandlerDispatcher
     {
         /// <summary>
-        /// Shared static delegate lists; they are updated without locking, so concurrent
-        /// subscriptions can race.
+        /// Shared static delegate lists; Utility's event accessors update them one at a time.
         /// </summary>
         public static ErrorHandler mWarning;
 
