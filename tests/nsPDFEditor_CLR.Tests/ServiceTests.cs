@@ -63,7 +63,7 @@ namespace nsPDFEditor_CLR.Tests
             Assert.True(MessageChannel.Report(ErrorMessageType.Warning, 7, "after removal"));
             Assert.Equal(new[] { "5 low memory" }, calls);
 
-            // Handlers added and removed at once from several threads are none of them lost.
+            // None of the handlers that several threads add and remove at once is lost.
             int count = 0;
             ErrorHandler[] handlers = new ErrorHandler[2000];
             for (int i = 0; i < handlers.Length; i++)
