@@ -31,7 +31,7 @@ unsafe
     var text = new ClrWaterText(draft, false);
     var copy = new ClrWaterText(Module1.New<WaterText>(), false);
     copy.Font = text.Font;
-    Console.WriteLine($"watermark text: {text.Text}, font copied: {new string(Module1.awr((NativeCString*)copy.Font.op_Implicit()))}");
+    Console.WriteLine($"watermark text: {text.Text}, font copied: {new string(Module1.StringChars((NativeCString*)copy.Font.op_Implicit()))}");
 
     // An image watermark's bitmap from 2 x 1 RGB pixels.
     WaterImageElement* picture = Module1.New<WaterImageElement>();

@@ -70,7 +70,7 @@ namespace renviTra
 		/// <summary>
 		/// Frees a data buffer.
 		/// </summary>
-		public static void awl(void* buffer)
+		public static void DeleteBuffer(void* buffer)
 		{
 			delete(buffer);
 		}
@@ -78,7 +78,7 @@ namespace renviTra
 		/// <summary>
 		/// The characters of a native string; a zeroed string reads as "".
 		/// </summary>
-		public static char* awr(NativeCString* text)
+		public static char* StringChars(NativeCString* text)
 		{
 			char* chars = *(char**)text;
 			return chars != null ? chars : mEmpty;
@@ -87,18 +87,18 @@ namespace renviTra
 		/// <summary>
 		/// Deep assignment: target gets its own copy of the source's characters.
 		/// </summary>
-		public static void awq(NativeCString* target, NativeCString* source)
+		public static void AssignString(NativeCString* target, NativeCString* source)
 		{
 			if (target != source)
 			{
-				AssignChars(target, awr(source), *(int*)((byte*)source + StringLengthOffset));
+				AssignChars(target, StringChars(source), *(int*)((byte*)source + StringLengthOffset));
 			}
 		}
 
 		/// <summary>
 		/// Destroys a native string, leaving it empty.
 		/// </summary>
-		public static void awp(NativeCString* text)
+		public static void DestroyString(NativeCString* text)
 		{
 			delete(*(char**)text);
 			*(char**)text = null;
@@ -125,22 +125,22 @@ namespace renviTra
 			*(int*)((byte*)text + StringLengthOffset) = length;
 		}
 
-		public static void yb(StdDashArray* target, StdDashArray* source)
+		public static void AssignDashArray(StdDashArray* target, StdDashArray* source)
 		{
 			AssignArray(target, source);
 		}
 
-		public static void yl(StdNameArray* target, StdNameArray* source)
+		public static void AssignNameArray(StdNameArray* target, StdNameArray* source)
 		{
 			AssignArray(target, source);
 		}
 
-		public static void yg(StdPropertyList* target, StdPropertyList* source)
+		public static void AssignPropertyList(StdPropertyList* target, StdPropertyList* source)
 		{
 			AssignArray(target, source);
 		}
 
-		internal static void abj(NativeValueA* target, NativeValueA* source)
+		internal static void AssignNativeValue(NativeValueA* target, NativeValueA* source)
 		{
 			AssignArray(target, source);
 		}
@@ -148,7 +148,7 @@ namespace renviTra
 		/// <summary>
 		/// Destroys the dash array inside a BorderEntry before it is deleted.
 		/// </summary>
-		public static void xt(BorderEntry* entry)
+		public static void DestroyBorderEntry(BorderEntry* entry)
 		{
 			DestroyArray((byte*)entry + 12);
 		}
@@ -156,7 +156,7 @@ namespace renviTra
 		/// <summary>
 		/// Destroys the name array inside a BorderStyle before it is deleted.
 		/// </summary>
-		public static void xu(BorderStyle* style)
+		public static void DestroyBorderStyle(BorderStyle* style)
 		{
 			DestroyArray((byte*)style + 8);
 		}
@@ -164,7 +164,7 @@ namespace renviTra
 		/// <summary>
 		/// Destroys the property list of an AnnotImplementProperties before it is deleted.
 		/// </summary>
-		public static void xv(AnnotImplementProperties* properties)
+		public static void DestroyImplementProperties(AnnotImplementProperties* properties)
 		{
 			DestroyArray(properties);
 		}
@@ -247,7 +247,7 @@ namespace renviTra
 		/// Whether a colour is valid: its byte at 28.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public static bool xs(AnnotColor* color)
+		public static bool IsColorValid(AnnotColor* color)
 		{
 			return *((byte*)color + 28) != 0;
 		}
@@ -256,7 +256,7 @@ namespace renviTra
 		/// Assignment of the 240-byte Annotation part: plain fields are copied, and the strings at
 		/// 28 and 172 and the arrays at 100, 144 and 204 are deep-copied.
 		/// </summary>
-		public static void aca(Annotation* target, Annotation* source)
+		public static void AssignAnnotation(Annotation* target, Annotation* source)
 		{
 			if (target == source)
 			{
@@ -271,7 +271,7 @@ namespace renviTra
 			foreach (int offset in AnnotationStringOffsets)
 			{
 				Buffer.MemoryCopy(saved + offset, to + offset, sizeof(NativeCString), sizeof(NativeCString));
-				awq((NativeCString*)(to + offset), (NativeCString*)(from + offset));
+				AssignString((NativeCString*)(to + offset), (NativeCString*)(from + offset));
 			}
 			foreach (int offset in AnnotationArrayOffsets)
 			{
@@ -293,7 +293,7 @@ namespace renviTra
 		/// A bitmap from 24-bit RGB pixels, three bytes a pixel with no row padding; null when the
 		/// size does not fit.
 		/// </summary>
-		public static Bitmap aog(uint width, uint height, void* pixels, uint size)
+		public static Bitmap CreateBitmap(uint width, uint height, void* pixels, uint size)
 		{
 			if (width == 0 || height == 0 || size != width * height * 3)
 			{
@@ -306,7 +306,7 @@ namespace renviTra
 		/// A 32-bit ARGB bitmap from 24-bit RGB pixels whose alpha is a one-byte-a-pixel mask of the
 		/// same width and height; null when a size does not fit.
 		/// </summary>
-		public static Bitmap aoi(uint width, uint height, void* pixels, uint pixelSize, void* mask, uint maskSize)
+		public static Bitmap CreateMaskedBitmap(uint width, uint height, void* pixels, uint pixelSize, void* mask, uint maskSize)
 		{
 			if (width == 0 || height == 0 || pixelSize != width * height * 3 || maskSize != width * height)
 			{

@@ -113,7 +113,7 @@ namespace nsPDFEditor_CLR
     {
       get
       { 
-        return Module1.xs(GetReference()); 
+        return Module1.IsColorValid(GetReference()); 
       }
       // The flag sits at 28, just past the alpha part: 20 plus the flag byte, padding and the
       // 4-byte float at 24.

@@ -163,7 +163,7 @@ namespace nsPDFEditor_CLR
         string ret;
         Annotation* v1 = GetReference();
         std.NativeCString* v2 = (std.NativeCString*)((IntPtr)v1 + 28);
-        char* v3 = Module1.awr(v2);
+        char* v3 = Module1.StringChars(v2);
         ret = new string(v3); 
         return ret; 
       }
@@ -197,7 +197,7 @@ namespace nsPDFEditor_CLR
       }
       // Copies fields into the annotation's own entry at 88 rather than repointing it, so the
       // source keeps its storage. The value must not be null. The dash array at 12 goes through
-      // Module1.yb, and the valid byte ends at 124, before the date at 128.
+      // Module1.AssignDashArray, and the valid byte ends at 124, before the date at 128.
       set
       { 
         Annotation* v1 = GetReference();
@@ -214,7 +214,7 @@ namespace nsPDFEditor_CLR
         *v8 = *v9;
         std.StdDashArray* v10 = (std.StdDashArray*)((IntPtr)v3 + 12);
         std.StdDashArray* v11 = (std.StdDashArray*)((IntPtr)v2 + 12);
-        Module1.yb(v10, v11);
+        Module1.AssignDashArray(v10, v11);
         sbyte* v12 = (sbyte*)((IntPtr)v3 + 36);
         sbyte* v13 = (sbyte*)((IntPtr)v2 + 36);
         *v12 = *v13;
@@ -252,8 +252,8 @@ namespace nsPDFEditor_CLR
         ret = new ClrBorderStyle(v3);
         return ret; 
       }
-      // Copies into the annotation's style at 136: style, width, the name array via Module1.yl,
-      // then the valid byte at 168. Name follows at 172.
+      // Copies into the annotation's style at 136: style, width, the name array via
+      // Module1.AssignNameArray, then the valid byte at 168. Name follows at 172.
       set
       {
         Annotation* v1 = GetReference();
@@ -267,7 +267,7 @@ namespace nsPDFEditor_CLR
         *v6 = *v7;
         std.StdNameArray* v8 = (std.StdNameArray*)((IntPtr)v3 + 8);
         std.StdNameArray* v9 = (std.StdNameArray*)((IntPtr)v2 + 8);
-        Module1.yl(v8, v9);
+        Module1.AssignNameArray(v8, v9);
         sbyte* v10 = (sbyte*)((IntPtr)v3 + 32);
         sbyte* v11 = (sbyte*)((IntPtr)v2 + 32);
         *v10 = *v11;
@@ -284,7 +284,7 @@ namespace nsPDFEditor_CLR
         string ret;
         Annotation* v1 = GetReference();
         std.NativeCString* v2 = (std.NativeCString*)((IntPtr)v1 + 172);
-        char* v3 = Module1.awr(v2);
+        char* v3 = Module1.StringChars(v2);
         ret = new string(v3); 
         return ret; 
       }
@@ -318,8 +318,8 @@ namespace nsPDFEditor_CLR
         ret = new ClrAnnotImplementProperties(v3);
         return ret; 
       } 
-      // Copies the property list via Module1.yg and the valid byte at 228 (204 + 24). A null value
-      // throws.
+      // Copies the property list via Module1.AssignPropertyList and the valid byte at 228
+      // (204 + 24). A null value throws.
       set
       {
         Annotation* v1 = GetReference();
@@ -327,7 +327,7 @@ namespace nsPDFEditor_CLR
         renviTra.AnnotImplementProperties* v3 = (renviTra.AnnotImplementProperties*)((IntPtr)v1 + 204);
         std.StdPropertyList* v4 = (std.StdPropertyList*)v3;
         std.StdPropertyList* v5 = (std.StdPropertyList*)v2;
-        Module1.yg(v4, v5);
+        Module1.AssignPropertyList(v4, v5);
         sbyte* v6 = (sbyte*)((IntPtr)v3 + 24);
         sbyte* v7 = (sbyte*)((IntPtr)v2 + 24);
         *v6 = *v7;

@@ -14,7 +14,7 @@ namespace nsPDFEditor_CLR
 
     /// <summary>
     /// The copy is a new native style this wrapper owns: style, width, the name array via
-    /// Module1.yl and the valid byte are copied, and the source is left as it was.
+    /// Module1.AssignNameArray and the valid byte are copied, and the source is left as it was.
     /// </summary>
     public unsafe ClrBorderStyle(ClrBorderStyle source)
       : base(Module1.New<BorderStyle>(), true)
@@ -23,7 +23,7 @@ namespace nsPDFEditor_CLR
       BorderStyle* v2 = source.mBorderStyle;
       *(int*)v1 = *(int*)v2;
       *(int*)((IntPtr)v1 + 4) = *(int*)((IntPtr)v2 + 4);
-      Module1.yl((std.StdNameArray*)((IntPtr)v1 + 8), (std.StdNameArray*)((IntPtr)v2 + 8));
+      Module1.AssignNameArray((std.StdNameArray*)((IntPtr)v1 + 8), (std.StdNameArray*)((IntPtr)v2 + 8));
       *(sbyte*)((IntPtr)v1 + 32) = *(sbyte*)((IntPtr)v2 + 32);
     }
 

@@ -25,7 +25,7 @@ namespace nsPDFEditor_CLR
         {
             get
             {
-                return new string(Module1.awr((NativeCString*)((byte*)this.FileWatermark + FilePathOffset)));
+                return new string(Module1.StringChars((NativeCString*)((byte*)this.FileWatermark + FilePathOffset)));
             }
         }
 

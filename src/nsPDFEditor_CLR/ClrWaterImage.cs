@@ -34,7 +34,7 @@ using System.Drawing;
         {
             if (this.dataBuffer != null)
             {
-                Module1.awl((void*)this.dataBuffer);
+                Module1.DeleteBuffer((void*)this.dataBuffer);
                 this.dataBuffer = null;
             }
         }
@@ -45,7 +45,7 @@ using System.Drawing;
         {
             if (this.dataBuffer != null)
             {
-                Module1.awl((void*)this.dataBuffer);
+                Module1.DeleteBuffer((void*)this.dataBuffer);
                 this.dataBuffer = null;
             }
         }
@@ -128,7 +128,7 @@ using System.Drawing;
                     byte* maskData = rangeData(maskBits);
                     uint pixelSize = rangeSize(pixel);
                     byte* pixelData = rangeData(pixel);
-                    return Module1.aoi((uint)width, (uint)height, (void*)pixelData, pixelSize, (void*)maskData, maskSize);
+                    return Module1.CreateMaskedBitmap((uint)width, (uint)height, (void*)pixelData, pixelSize, (void*)maskData, maskSize);
                 }
 
                 uint size = rangeSize(pixel);
@@ -140,7 +140,7 @@ using System.Drawing;
                     return null;
                 }
 
-                return Module1.aog((uint)width, (uint)height, (void*)data, size);
+                return Module1.CreateBitmap((uint)width, (uint)height, (void*)data, size);
             }
         }
 

@@ -50,7 +50,7 @@ using System.Drawing;
             {
                 // The string is rebuilt from the native string at every read, so a changed native
                 // text shows up on the next call.
-                return new string(Module1.awr((NativeCString*)((byte*)this.TextWatermark + TextOffset)));
+                return new string(Module1.StringChars((NativeCString*)((byte*)this.TextWatermark + TextOffset)));
             }
         }
 
@@ -72,7 +72,7 @@ using System.Drawing;
                 WaterFont* target = (WaterFont*)((byte*)this.TextWatermark + FontOffset);
                 // Style and size lie at the same relative offsets in the source and in the
                 // embedded font, which is why the same constants serve both sides.
-                Module1.awq((NativeCString*)target, (NativeCString*)source);
+                Module1.AssignString((NativeCString*)target, (NativeCString*)source);
                 *(int*)((byte*)target + FontStyleOffset) = *(int*)((byte*)source + FontStyleOffset);
                 *(float*)((byte*)target + FontSizeOffset) = *(float*)((byte*)source + FontSizeOffset);
             }

@@ -125,7 +125,7 @@ namespace nsPDFEditor_CLR.Tests
             Assert.True(annot.BorderStyle.Valid);
             Assert.Equal(new byte[] { 5, 6 }, Module1.ArrayBytes((byte*)annot.op_Implicit() + 144));
             // The annotation's names were not freed with the source's.
-            Module1.xu(annot.BorderStyle.op_Implicit());
+            Module1.DestroyBorderStyle(annot.BorderStyle.op_Implicit());
         }
 
         [Fact]

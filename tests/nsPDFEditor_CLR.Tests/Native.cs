@@ -19,7 +19,7 @@ namespace nsPDFEditor_CLR.Tests
 
         public static string GetString(void* record, int offset)
         {
-            return new string(Module1.awr((NativeCString*)((byte*)record + offset)));
+            return new string(Module1.StringChars((NativeCString*)((byte*)record + offset)));
         }
     }
 }

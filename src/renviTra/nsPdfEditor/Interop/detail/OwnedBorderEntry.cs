@@ -25,8 +25,8 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				BorderEntry* pointer = GetPointer();
 				if (null != pointer)
 				{
-					// Module1.xt runs while the memory is still allocated; delete comes last.
-					Module1.xt(pointer);
+					// Module1.DestroyBorderEntry runs while the memory is still allocated; delete comes last.
+					Module1.DestroyBorderEntry(pointer);
 					Module1.delete((void*)pointer);
 				}
 			}
@@ -42,7 +42,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				BorderEntry* pointer = GetPointer();
 				if (null != pointer)
 				{
-					Module1.xt(pointer);
+					Module1.DestroyBorderEntry(pointer);
 					Module1.delete((void*)pointer);
 				}
 			}

@@ -131,7 +131,7 @@ namespace std
 		[SpecialName]
 		public unsafe static void Assign(NativeValueA* target, NativeValueA* source)
 		{
-			Module1.abj(target, source);
+			Module1.AssignNativeValue(target, source);
 		}
 	}
 	internal struct NativeValueB
@@ -209,7 +209,7 @@ namespace nsPDFEditor_CLR
 			{
 				// Each call builds a fresh managed copy of the native string. Changing the
 				// returned string does not change the annotation.
-				return new string(Module1.awr((std.NativeCString*)((long)GetReference() + 240L)));
+				return new string(Module1.StringChars((std.NativeCString*)((long)GetReference() + 240L)));
 			}
 		}
 		public unsafe long CreateDate
@@ -228,7 +228,7 @@ namespace nsPDFEditor_CLR
 		{
 			get
 			{
-				return new string(Module1.awr((std.NativeCString*)((long)GetReference() + 280L)));
+				return new string(Module1.StringChars((std.NativeCString*)((long)GetReference() + 280L)));
 			}
 		}
 		public unsafe float Alpha
@@ -273,7 +273,7 @@ namespace nsPDFEditor_CLR
 		{
 			get
 			{
-				return new string(Module1.awr((std.NativeCString*)((long)GetReference() + 360L)));
+				return new string(Module1.StringChars((std.NativeCString*)((long)GetReference() + 360L)));
 			}
 		}
 		public unsafe ClrAnnotation InReplyTo
@@ -390,7 +390,7 @@ namespace nsPDFEditor_CLR
 					// The base Annotation part is copied first. The two popup bytes, the open flag
 					// and the valid flag, are then copied by hand, because the base copy covers
 					// only the Annotation fields.
-					Module1.aca((renviTra.Annotation*)target, (renviTra.Annotation*)source);
+					Module1.AssignAnnotation((renviTra.Annotation*)target, (renviTra.Annotation*)source);
 					*(byte*)((long)target + 240L) = *(byte*)((long)source + 240L);
 					*(byte*)((long)target + 241L) = *(byte*)((long)source + 241L);
 				}
@@ -1104,7 +1104,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				{
 					// The string at offset 0 is torn down before the raw delete, which would not
 					// release it.
-					Module1.awp((std.NativeCString*)ptr);
+					Module1.DestroyString((std.NativeCString*)ptr);
 					Module1.delete((void*)ptr);
 				}
 			}
@@ -1117,7 +1117,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				ActionURI* ptr = GetPointer();
 				if (ptr != null)
 				{
-					Module1.awp((std.NativeCString*)ptr);
+					Module1.DestroyString((std.NativeCString*)ptr);
 					Module1.delete((void*)ptr);
 				}
 			}
@@ -1162,7 +1162,7 @@ namespace nsPDFEditor_CLR
 		{
 			get
 			{
-				return new string(Module1.awr((std.NativeCString*)GetReference()));
+				return new string(Module1.StringChars((std.NativeCString*)GetReference()));
 			}
 		}
 		public unsafe bool IsMap
@@ -1250,7 +1250,7 @@ namespace nsPDFEditor_CLR
 				// The string is copied with the native assign routine, so both sides keep separate
 				// storage. The IsMap byte is then copied separately, because the string copy
 				// covers only offsets 0 to 27.
-				Module1.awq((std.NativeCString*)target, (std.NativeCString*)source);
+				Module1.AssignString((std.NativeCString*)target, (std.NativeCString*)source);
 				*(byte*)((long)target + 28L) = *(byte*)((long)source + 28L);
 			}
 		}
@@ -1274,7 +1274,7 @@ namespace nsPDFEditor_CLR
 			{
 				// Free text extends MarkupAnnot without a popup, so its fields begin at 400, where
 				// the popup sits in the other types.
-				return new string(Module1.awr((std.NativeCString*)((long)GetReference() + 400L)));
+				return new string(Module1.StringChars((std.NativeCString*)((long)GetReference() + 400L)));
 			}
 		}
 		public unsafe ClrFreeTextQuaddingEnum Quarding
@@ -1303,7 +1303,7 @@ namespace nsPDFEditor_CLR
 		{
 			get
 			{
-				return new string(Module1.awr((std.NativeCString*)((long)GetReference() + 436L)));
+				return new string(Module1.StringChars((std.NativeCString*)((long)GetReference() + 436L)));
 			}
 		}
 		public unsafe ClrLineEndingStylesEnum LineEnding
