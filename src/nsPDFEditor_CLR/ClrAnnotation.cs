@@ -6,7 +6,7 @@ using wchar_t = System.Char;
 
 namespace nsPDFEditor_CLR
 {
-  public class ClrAnnotation : AnnotationHandle2
+  public class ClrAnnotation : NativeAnnotationHandle
   {
     ClrPage mParentPage;
 

@@ -8,15 +8,15 @@ namespace renviTra.nsPdfEditor.Interop.detail
 	/// Borrows an Annotation pointer and never frees it. Dispose and the finalizer only null the
 	/// pointer.
 	/// </summary>
-	public abstract class AnnotationHandle2 : IDisposable
+	public abstract class NativeAnnotationHandle : IDisposable
 	{
 		private unsafe Annotation* mPointer;
-		public unsafe AnnotationHandle2(Annotation* ptr)
+		public unsafe NativeAnnotationHandle(Annotation* ptr)
 		{
 			mPointer = ptr;
 		}
 
-		~AnnotationHandle2()
+		~NativeAnnotationHandle()
 		{
 			Dispose(false);
 		}
