@@ -2,7 +2,6 @@ using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
 using System;
 using System.Drawing;
-using wchar_t = System.Char;
 
 namespace nsPDFEditor_CLR
 {
@@ -16,16 +15,16 @@ namespace nsPDFEditor_CLR
     public unsafe ClrAnnotation(Annotation* ins, ClrPage parent)
       : base(ins)
     {
-      bool v3 = false;
+      bool constructed = false;
       // If the constructor body throws, Dispose(true) clears the pointer at once.
       try
       {
         mParentPage = parent;
-        v3 = true;
+        constructed = true;
       }
       finally
       {
-        if (!v3)
+        if (!constructed)
         {
           Dispose(true);
         }
@@ -39,12 +38,7 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrAnnotTypesEnum ret;
-        Annotation* v1 = GetReference(); 
-        int* v2 = (int*)((IntPtr)v1 + 236);
-        int v3 = *v2; 
-        ret = (ClrAnnotTypesEnum)v3; 
-        return ret;
+        return (ClrAnnotTypesEnum)(*(int*)((IntPtr)GetReference() + 236));
       }
     }
 
@@ -54,41 +48,22 @@ namespace nsPDFEditor_CLR
     /// </summary>
     public unsafe bool Equals(ClrAnnotation rhs)
     {
-      bool ret;
-      byte v1 = (byte)((null == (object)rhs) ? 1 : 0);
-      if ((0 != v1))
+      if ((object)rhs == null)
       {
-        ret = false;
+        return false;
       }
-      else
-      {
-        Annotation* v2 = GetPointer(); 
-        Annotation* v3 = rhs.GetPointer(); 
-        byte v4 = (byte)((IntPtr)v2 == (IntPtr)v3 ? 1 : 0);
-        ret = (0 != v4);
-      }
-
-      return ret;
+      return GetPointer() == rhs.GetPointer();
     }
 
     public override unsafe bool Equals(object obj)
     {
-      bool ret;
       // This requires the exact runtime type, so a subclass wrapper over the same record is
       // unequal here. The typed Equals and == still report it equal.
-      if ((null != obj) && (obj.GetType() == this.GetType()))
+      if ((obj != null) && (obj.GetType() == GetType()))
       {
-        Annotation* v4 = GetPointer(); 
-        ClrAnnotation v5 = (ClrAnnotation)obj;
-        Annotation* v6 = v5.GetPointer(); 
-        byte v7 = (byte)((IntPtr)v4 == (IntPtr)v6 ? 1 : 0);
-        ret = (0 != v7);
+        return GetPointer() == ((ClrAnnotation)obj).GetPointer();
       }
-      else
-      {
-        ret = false; 
-      }
-      return ret; 
+      return false;
     }
 
     /// <summary>
@@ -105,51 +80,29 @@ namespace nsPDFEditor_CLR
     /// </summary>
     public static unsafe bool operator ==(ClrAnnotation lhs, ClrAnnotation rhs)
     {
-      bool ret;
-      byte v1 = (byte)((null == (object)lhs) ? 1 : 0);
-      if ((0 != v1))
+      if ((object)lhs == null)
       {
-        byte v2 = (byte)((null == (object)rhs) ? 1 : 0);
-        ret = (0 != v2);
+        return (object)rhs == null;
       }
-      else
+      if ((object)rhs == null)
       {
-        byte v3 = (byte)((null == (object)rhs) ? 1 : 0);
-        if ((0 != v3))
-        {
-          ret = false;
-        }
-        else
-        {
-          Annotation* v9 = lhs.GetPointer(); 
-          Annotation* v10 = rhs.GetPointer(); 
-          byte v11 = (byte)((IntPtr)v9 == (IntPtr)v10 ? 1 : 0);
-          ret = (0 != v11);
-        }
+        return false;
       }
-
-      return ret;
+      return lhs.GetPointer() == rhs.GetPointer();
     }
 
     public static bool operator !=(ClrAnnotation lhs, ClrAnnotation rhs)
-    { return (0 != ((byte)((!(lhs == rhs)) ? 1 : 0))); }
+    { return !(lhs == rhs); }
 
     public unsafe ClrAnnotFlagsEnum Flags
     {
       get
       {
-        ClrAnnotFlagsEnum ret;
-        Annotation* v1 = GetReference(); 
-        int* v2 = (int*)((IntPtr)v1 + 24);
-        int v3 = *v2; 
-        ret = (ClrAnnotFlagsEnum)v3; 
-        return ret;
+        return (ClrAnnotFlagsEnum)(*(int*)((IntPtr)GetReference() + 24));
       }
       set
       {
-        Annotation* v1 = GetReference(); 
-        int* v2 = (int*)((IntPtr)v1 + 24);
-        *v2 = (int)value;
+        *(int*)((IntPtr)GetReference() + 24) = (int)value;
       }
     }
 
@@ -160,12 +113,7 @@ namespace nsPDFEditor_CLR
     {
       get 
       {
-        string ret;
-        Annotation* v1 = GetReference();
-        std.NativeCString* v2 = (std.NativeCString*)((IntPtr)v1 + 28);
-        char* v3 = Module1.StringChars(v2);
-        ret = new string(v3); 
-        return ret; 
+        return new string(Module1.StringChars((std.NativeCString*)((IntPtr)GetReference() + 28)));
       }
     }
 
@@ -177,11 +125,7 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrAnnotColor ret;
-        Annotation* v1 = GetReference();
-        renviTra.AnnotColor* v2 = (renviTra.AnnotColor*)((IntPtr)v1 + 56);
-        ret = new ClrAnnotColor(v2);
-        return ret; 
+        return new ClrAnnotColor((renviTra.AnnotColor*)((IntPtr)GetReference() + 56));
       }
     }
 
@@ -189,35 +133,20 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrBorderEntry ret;
-        Annotation* v2 = GetReference(); 
-        renviTra.BorderEntry* v3 = (renviTra.BorderEntry*)((IntPtr)v2 + 88);
-        ret = new ClrBorderEntry(v3);
-        return ret; 
+        return new ClrBorderEntry((renviTra.BorderEntry*)((IntPtr)GetReference() + 88));
       }
       // Copies fields into the annotation's own entry at 88 rather than repointing it, so the
       // source keeps its storage. The value must not be null. The dash array at 12 goes through
       // Module1.AssignDashArray, and the valid byte ends at 124, before the date at 128.
       set
       { 
-        Annotation* v1 = GetReference();
-        renviTra.BorderEntry* v2 = ((renviTra.nsPdfEditor.Interop.detail.BorderEntryHandle)value).op_Implicit();
-        renviTra.BorderEntry* v3 = (renviTra.BorderEntry*)((IntPtr)v1 + 88);
-        int* v4 = (int*)v3;
-        int* v5 = (int*)v2;
-        *v4 = *v5;
-        int* v6 = (int*)((IntPtr)v3 + 4);
-        int* v7 = (int*)((IntPtr)v2 + 4);
-        *v6 = *v7;
-        int* v8 = (int*)((IntPtr)v3 + 8);
-        int* v9 = (int*)((IntPtr)v2 + 8);
-        *v8 = *v9;
-        std.StdDashArray* v10 = (std.StdDashArray*)((IntPtr)v3 + 12);
-        std.StdDashArray* v11 = (std.StdDashArray*)((IntPtr)v2 + 12);
-        Module1.AssignDashArray(v10, v11);
-        sbyte* v12 = (sbyte*)((IntPtr)v3 + 36);
-        sbyte* v13 = (sbyte*)((IntPtr)v2 + 36);
-        *v12 = *v13;
+        renviTra.BorderEntry* source = value.op_Implicit();
+        renviTra.BorderEntry* target = (renviTra.BorderEntry*)((IntPtr)GetReference() + 88);
+        *(int*)target = *(int*)source;
+        *(int*)((IntPtr)target + 4) = *(int*)((IntPtr)source + 4);
+        *(int*)((IntPtr)target + 8) = *(int*)((IntPtr)source + 8);
+        Module1.AssignDashArray((std.StdDashArray*)((IntPtr)target + 12), (std.StdDashArray*)((IntPtr)source + 12));
+        *(sbyte*)((IntPtr)target + 36) = *(sbyte*)((IntPtr)source + 36);
       }
     }
 
@@ -228,17 +157,11 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        long ret;
-        Annotation* v1 = GetReference(); 
-        long* v2 = (long*)((IntPtr)v1 + 128);
-        ret = *v2; 
-        return ret;
+        return *(long*)((IntPtr)GetReference() + 128);
       }
       set
       {
-        Annotation* v1 = GetReference(); 
-        long* v2 = (long*)((IntPtr)v1 + 128);
-        *v2 = value;
+        *(long*)((IntPtr)GetReference() + 128) = value;
       }
     }
 
@@ -246,31 +169,18 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrBorderStyle ret;
-        Annotation* v2 = GetReference(); 
-        renviTra.BorderStyle* v3 = (renviTra.BorderStyle*)((IntPtr)v2 + 136);
-        ret = new ClrBorderStyle(v3);
-        return ret; 
+        return new ClrBorderStyle((renviTra.BorderStyle*)((IntPtr)GetReference() + 136));
       }
       // Copies into the annotation's style at 136: style, width, the name array via
       // Module1.AssignNameArray, then the valid byte at 168. Name follows at 172.
       set
       {
-        Annotation* v1 = GetReference();
-        renviTra.BorderStyle* v2 = ((renviTra.nsPdfEditor.Interop.detail.BorderStyleHandle)value).op_Implicit();
-        renviTra.BorderStyle* v3 = (renviTra.BorderStyle*)((IntPtr)v1 + 136);
-        int* v4 = (int*)v3;
-        int* v5 = (int*)v2;
-        *v4 = *v5;
-        int* v6 = (int*)((IntPtr)v3 + 4);
-        int* v7 = (int*)((IntPtr)v2 + 4);
-        *v6 = *v7;
-        std.StdNameArray* v8 = (std.StdNameArray*)((IntPtr)v3 + 8);
-        std.StdNameArray* v9 = (std.StdNameArray*)((IntPtr)v2 + 8);
-        Module1.AssignNameArray(v8, v9);
-        sbyte* v10 = (sbyte*)((IntPtr)v3 + 32);
-        sbyte* v11 = (sbyte*)((IntPtr)v2 + 32);
-        *v10 = *v11;
+        renviTra.BorderStyle* source = value.op_Implicit();
+        renviTra.BorderStyle* target = (renviTra.BorderStyle*)((IntPtr)GetReference() + 136);
+        *(int*)target = *(int*)source;
+        *(int*)((IntPtr)target + 4) = *(int*)((IntPtr)source + 4);
+        Module1.AssignNameArray((std.StdNameArray*)((IntPtr)target + 8), (std.StdNameArray*)((IntPtr)source + 8));
+        *(sbyte*)((IntPtr)target + 32) = *(sbyte*)((IntPtr)source + 32);
       }
     }
 
@@ -281,12 +191,7 @@ namespace nsPDFEditor_CLR
     {
       get 
       {
-        string ret;
-        Annotation* v1 = GetReference();
-        std.NativeCString* v2 = (std.NativeCString*)((IntPtr)v1 + 172);
-        char* v3 = Module1.StringChars(v2);
-        ret = new string(v3); 
-        return ret; 
+        return new string(Module1.StringChars((std.NativeCString*)((IntPtr)GetReference() + 172)));
       }
     }
 
@@ -294,17 +199,11 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        int ret;
-        Annotation* v1 = GetReference(); 
-        int* v2 = (int*)((IntPtr)v1 + 200);
-        ret = *v2; 
-        return ret;
+        return *(int*)((IntPtr)GetReference() + 200);
       }
       set
       {
-        Annotation* v1 = GetReference(); 
-        int* v2 = (int*)((IntPtr)v1 + 200);
-        *v2 = value; 
+        *(int*)((IntPtr)GetReference() + 200) = value;
       }
     }
 
@@ -312,25 +211,16 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrAnnotImplementProperties ret;
-        Annotation* v2 = GetReference(); 
-        renviTra.AnnotImplementProperties* v3 = (renviTra.AnnotImplementProperties*)((IntPtr)v2 + 204);
-        ret = new ClrAnnotImplementProperties(v3);
-        return ret; 
+        return new ClrAnnotImplementProperties((renviTra.AnnotImplementProperties*)((IntPtr)GetReference() + 204));
       } 
       // Copies the property list via Module1.AssignPropertyList and the valid byte at 228
       // (204 + 24). A null value throws.
       set
       {
-        Annotation* v1 = GetReference();
-        renviTra.AnnotImplementProperties* v2 = ((renviTra.nsPdfEditor.Interop.detail.AnnotImplPropertiesHandle)value).op_Implicit();
-        renviTra.AnnotImplementProperties* v3 = (renviTra.AnnotImplementProperties*)((IntPtr)v1 + 204);
-        std.StdPropertyList* v4 = (std.StdPropertyList*)v3;
-        std.StdPropertyList* v5 = (std.StdPropertyList*)v2;
-        Module1.AssignPropertyList(v4, v5);
-        sbyte* v6 = (sbyte*)((IntPtr)v3 + 24);
-        sbyte* v7 = (sbyte*)((IntPtr)v2 + 24);
-        *v6 = *v7;
+        renviTra.AnnotImplementProperties* source = value.op_Implicit();
+        renviTra.AnnotImplementProperties* target = (renviTra.AnnotImplementProperties*)((IntPtr)GetReference() + 204);
+        Module1.AssignPropertyList((std.StdPropertyList*)target, (std.StdPropertyList*)source);
+        *(sbyte*)((IntPtr)target + 24) = *(sbyte*)((IntPtr)source + 24);
       }
     }
 
@@ -363,10 +253,10 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrPage v1 = mParentPage;
-        if (v1 != null)
+        ClrPage page = mParentPage;
+        if (page != null)
         {
-          return v1.op_Implicit();
+          return page.op_Implicit();
         }
         return null; 
       } 
