@@ -1,7 +1,6 @@
 using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
 using System;
-using wchar_t = System.Char;
 
 namespace nsPDFEditor_CLR
 {
@@ -24,22 +23,18 @@ namespace nsPDFEditor_CLR
       {
         get
         {
-          bool ret;
           // Valid needs both the flag and a non-zero alpha. With the flag set and an alpha of
           // 0.000005, this still reads false.
-          AnnotColor.Alpha* v1 = mAlpha; 
-          if (*(byte*)v1 != 0)
+          AnnotColor.Alpha* alpha = mAlpha;
+          if (*(byte*)alpha != 0)
           {
-            float v2 = *(float*)((IntPtr)v1 + 4);
-            if (!((float)Math.Abs((double)v2) < 1e-05f))
+            if (!(Math.Abs(*(float*)((IntPtr)alpha + 4)) < 1e-05f))
             {
-              ret = true;
-              return ret;
+              return true;
             }
           }
 
-          ret = false;
-          return ret;
+          return false;
         }
         // Only the flag byte is written, so setting true while the alpha is 0 still reads back
         // false.
@@ -60,10 +55,7 @@ namespace nsPDFEditor_CLR
       {
         get
         {
-          float ret;
-          float* v2 = (float*)((IntPtr)mAlpha + 4);
-          ret = *v2; 
-          return ret;
+          return *(float*)((IntPtr)mAlpha + 4);
         }
       }
 
@@ -88,16 +80,15 @@ namespace nsPDFEditor_CLR
     {
       // If building the alpha wrapper throws, Dispose(true) releases the colour record right away
       // instead of leaving a half-built object to the finalizer.
-      bool v3 = false;
+      bool constructed = false;
       try
       {
-        AnnotColor* v4 = GetReference();
-        mAlpha = new ClrAlpha((AnnotColor.Alpha*)((nint)v4 + 20), false);
-        v3 = true;
+        mAlpha = new ClrAlpha((AnnotColor.Alpha*)((IntPtr)GetReference() + 20), false);
+        constructed = true;
       }
       finally
       {
-        if (!v3)
+        if (!constructed)
         {
           Dispose(true);
         }
@@ -134,18 +125,11 @@ namespace nsPDFEditor_CLR
     { 
       get
       {
-        ClrColorSpecification ret;
-        AnnotColor* v1 = GetReference(); 
-        int* v2 = (int*)v1;
-        int v3 = *v2; 
-        ret = (ClrColorSpecification)v3; 
-        return ret;
+        return (ClrColorSpecification)(*(int*)GetReference());
       }
       set
       {
-        AnnotColor* v1 = GetReference(); 
-        int* v2 = (int*)v1;
-        *v2 = (int)value;
+        *(int*)GetReference() = (int)value;
       }
     }
 
@@ -157,76 +141,56 @@ namespace nsPDFEditor_CLR
     { 
       get
       { 
-        float[] ret;
-        AnnotColor* v2 = GetReference(); 
-        int* v3 = (int*)v2;
-        int v4 = *v3; 
-        switch (v4)
+        float[] color;
+        AnnotColor* record = GetReference();
+        switch (*(int*)record)
         {
           case 0:
-            ret = new float[1];
-            float* v7 = (float*)((IntPtr)v2 + 4);
-            ret[0] = *v7; 
+            color = new float[1];
+            color[0] = *(float*)((IntPtr)record + 4);
             break;
           case 1:
-            ret = new float[3];
-            float* v8 = (float*)((IntPtr)v2 + 4);
-            ret[0] = *v8;
-            float* v9 = (float*)((IntPtr)v2 + 8);
-            ret[1] = *v9;
-            float* v10 = (float*)((IntPtr)v2 + 12);
-            ret[2] = *v10; 
+            color = new float[3];
+            color[0] = *(float*)((IntPtr)record + 4);
+            color[1] = *(float*)((IntPtr)record + 8);
+            color[2] = *(float*)((IntPtr)record + 12);
             break;
           case 2:
-            ret = new float[4];
-            float* v5 = (float*)((IntPtr)v2 + 4);
-            ret[0] = *v5;
-            float* v6 = (float*)((IntPtr)v2 + 8);
-            ret[1] = *v6;
-            float* v11 = (float*)((IntPtr)v2 + 12);
-            ret[2] = *v11;
-            float* v12 = (float*)((IntPtr)v2 + 16);
-            ret[3] = *v12; 
+            color = new float[4];
+            color[0] = *(float*)((IntPtr)record + 4);
+            color[1] = *(float*)((IntPtr)record + 8);
+            color[2] = *(float*)((IntPtr)record + 12);
+            color[3] = *(float*)((IntPtr)record + 16);
             break;
           // An unknown colour space returns null rather than an empty array.
           default:
-            ret = null; 
+            color = null;
             break;
         }
 
-        return ret; 
+        return color;
       }
 
       // The value must hold at least as many floats as the current space needs, or indexing
       // throws. Extra entries are ignored, and an unknown space writes nothing.
       set
       {
-        AnnotColor* v1 = GetReference(); 
-        int* v2 = (int*)v1;
-        int v3 = *v2; 
-        switch (v3)
+        AnnotColor* record = GetReference();
+        switch (*(int*)record)
         {
           case 0:
-            float* v6 = (float*)((IntPtr)v1 + 4);
-            *v6 = value[0]; 
+            *(float*)((IntPtr)record + 4) = value[0];
             break;
           case 1:
-            float* v7 = (float*)((IntPtr)v1 + 4);
-            *v7 = value[0];
-            float* v8 = (float*)((IntPtr)v1 + 8);
-            *v8 = value[1];
-            float* v9 = (float*)((IntPtr)v1 + 12);
-            *v9 = value[2]; 
+            *(float*)((IntPtr)record + 4) = value[0];
+            *(float*)((IntPtr)record + 8) = value[1];
+            *(float*)((IntPtr)record + 12) = value[2];
             break;
           case 2:
-            float* v4 = (float*)((IntPtr)v1 + 4);
-            *v4 = value[0];
-            float* v5 = (float*)((IntPtr)v1 + 8);
-            *v5 = value[1];
-            float* v10 = (float*)((IntPtr)v1 + 12);
-            *v10 = value[2];
-            float* v11 = (float*)((IntPtr)v1 + 16);
-            *v11 = value[3]; 
+            *(float*)((IntPtr)record + 4) = value[0];
+            *(float*)((IntPtr)record + 8) = value[1];
+            *(float*)((IntPtr)record + 12) = value[2];
+            *(float*)((IntPtr)record + 16) = value[3];
             break;
         }
       }
@@ -239,8 +203,7 @@ namespace nsPDFEditor_CLR
         // Builds a fresh borrowed wrapper when the cached one no longer holds a pointer.
         if (mAlpha.op_Implicit() == null)
         {
-          AnnotColor* v2 = GetReference();
-          mAlpha = new ClrAlpha((AnnotColor.Alpha*)((IntPtr)v2 + 20), false);
+          mAlpha = new ClrAlpha((AnnotColor.Alpha*)((IntPtr)GetReference() + 20), false);
         }
 
         return mAlpha; 

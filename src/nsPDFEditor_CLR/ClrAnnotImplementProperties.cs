@@ -1,7 +1,6 @@
 using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
 using System;
-using wchar_t = System.Char;
 
 namespace nsPDFEditor_CLR
 {

@@ -1,7 +1,6 @@
 using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
 using System;
-using wchar_t = System.Char;
 
 namespace nsPDFEditor_CLR
 {
@@ -20,17 +19,11 @@ namespace nsPDFEditor_CLR
     { 
       get
       {
-        int ret;
-        BorderEntry* v1 = mBorderEntry; 
-        int* v2 = (int*)v1;
-        ret = *v2; 
-        return ret;
+        return *(int*)mBorderEntry;
       }
       set
       {
-        BorderEntry* v1 = mBorderEntry; 
-        int* v2 = (int*)v1;
-        *v2 = value;
+        *(int*)mBorderEntry = value;
       }
     }
 
@@ -38,17 +31,11 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        int ret;
-        BorderEntry* v1 = mBorderEntry; 
-        int* v2 = (int*)((IntPtr)v1 + 4);
-        ret = *v2; 
-        return ret;
+        return *(int*)((IntPtr)mBorderEntry + 4);
       }
       set
       {
-        BorderEntry* v1 = mBorderEntry; 
-        int* v2 = (int*)((IntPtr)v1 + 4);
-        *v2 = value;
+        *(int*)((IntPtr)mBorderEntry + 4) = value;
       }
     }
 
@@ -56,17 +43,11 @@ namespace nsPDFEditor_CLR
     { 
       get
       {
-        int ret;
-        BorderEntry* v1 = mBorderEntry; 
-        int* v2 = (int*)((IntPtr)v1 + 8);
-        ret = *v2; 
-        return ret;
+        return *(int*)((IntPtr)mBorderEntry + 8);
       }
       set
       {
-        BorderEntry* v1 = mBorderEntry; 
-        int* v2 = (int*)((IntPtr)v1 + 8);
-        *v2 = value; 
+        *(int*)((IntPtr)mBorderEntry + 8) = value;
       }
     }
 

@@ -1,7 +1,6 @@
 using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
 using System;
-using wchar_t = System.Char;
 
 namespace nsPDFEditor_CLR
 {
@@ -19,12 +18,12 @@ namespace nsPDFEditor_CLR
     public unsafe ClrBorderStyle(ClrBorderStyle source)
       : base(Module1.New<BorderStyle>(), true)
     {
-      BorderStyle* v1 = mBorderStyle;
-      BorderStyle* v2 = source.mBorderStyle;
-      *(int*)v1 = *(int*)v2;
-      *(int*)((IntPtr)v1 + 4) = *(int*)((IntPtr)v2 + 4);
-      Module1.AssignNameArray((std.StdNameArray*)((IntPtr)v1 + 8), (std.StdNameArray*)((IntPtr)v2 + 8));
-      *(sbyte*)((IntPtr)v1 + 32) = *(sbyte*)((IntPtr)v2 + 32);
+      BorderStyle* target = mBorderStyle;
+      BorderStyle* from = source.mBorderStyle;
+      *(int*)target = *(int*)from;
+      *(int*)((IntPtr)target + 4) = *(int*)((IntPtr)from + 4);
+      Module1.AssignNameArray((std.StdNameArray*)((IntPtr)target + 8), (std.StdNameArray*)((IntPtr)from + 8));
+      *(sbyte*)((IntPtr)target + 32) = *(sbyte*)((IntPtr)from + 32);
     }
 
     /// <summary>
@@ -54,18 +53,11 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        ClrBorderStylesEnum ret;
-        BorderStyle* v1 = mBorderStyle; 
-        int* v2 = (int*)v1;
-        int v3 = *v2; 
-        ret = (ClrBorderStylesEnum)v3; 
-        return ret;
+        return (ClrBorderStylesEnum)(*(int*)mBorderStyle);
       }
       set
       {
-        BorderStyle* v1 = mBorderStyle; 
-        int* v2 = (int*)v1;
-        *v2 = (int)value;
+        *(int*)mBorderStyle = (int)value;
       }
     }
 
@@ -73,17 +65,11 @@ namespace nsPDFEditor_CLR
     {
       get
       {
-        int ret;
-        BorderStyle* v1 = mBorderStyle; 
-        int* v2 = (int*)((IntPtr)v1 + 4);
-        ret = *v2; 
-        return ret;
+        return *(int*)((IntPtr)mBorderStyle + 4);
       }
       set
       {
-        BorderStyle* v1 = mBorderStyle; 
-        int* v2 = (int*)((IntPtr)v1 + 4);
-        *v2 = value; 
+        *(int*)((IntPtr)mBorderStyle + 4) = value;
       }
     }
 
@@ -92,16 +78,12 @@ namespace nsPDFEditor_CLR
     /// </summary>
     public ClrBorderStyle Clone()
     {
-      ClrBorderStyle ret;
-      ret = new ClrBorderStyle(this); 
-      return ret; 
+      return new ClrBorderStyle(this);
     }
 
     public virtual object CloneObject()
     {
-      object ret;
-      ret = new ClrBorderStyle(this); 
-      return ret; 
+      return new ClrBorderStyle(this);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
-using wchar_t = System.Char;
 using System;
 namespace renviTra.nsPdfEditor.Interop.detail
 {

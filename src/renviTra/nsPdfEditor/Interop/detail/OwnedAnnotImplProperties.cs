@@ -1,6 +1,5 @@
 using renviTra;
 using renviTra.nsPdfEditor.Interop.detail;
-using wchar_t = System.Char;
 using System;
 using System.Runtime.InteropServices;
 
