@@ -25,20 +25,20 @@ namespace renviTra
 
 					unsafe private void ReleaseOnFinalize()
 					{
-						mPointer = (global::renviTra.BorderEffect*)0;
+						mPointer = null;
 					}
 
 
-					unsafe private void DisposeForDefaultErrorHandler()
+					unsafe private void Release()
 					{
-						mPointer = (global::renviTra.BorderEffect*)0;
+						mPointer = null;
 					}
 
 					protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]  bool disposing)
 					{
 						if (disposing)
 						{
-						DisposeForDefaultErrorHandler();
+						Release();
 						}
 						else
 						{
@@ -95,7 +95,7 @@ namespace renviTra
 					}
 
 
-					unsafe private void DisposeForDefaultErrorHandler()
+					unsafe private void Release()
 					{
 						if (this.mNeedRelease)
 						{
@@ -111,7 +111,7 @@ namespace renviTra
 						{
 							try
 							{
-							DisposeForDefaultErrorHandler();
+							Release();
 							return;
 							}
 							finally

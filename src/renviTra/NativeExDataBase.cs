@@ -26,20 +26,20 @@ namespace renviTra
 
 					unsafe private void ReleaseOnFinalize()
 					{
-						mPointer = (global::renviTra.ExData*)0;
+						mPointer = null;
 					}
 
 
-					unsafe private void DisposeForDefaultErrorHandler()
+					unsafe private void Release()
 					{
-						mPointer = (global::renviTra.ExData*)0;
+						mPointer = null;
 					}
 
 					protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]  bool disposing)
 					{
 						if (disposing)
 						{
-						DisposeForDefaultErrorHandler();
+						Release();
 						}
 						else
 						{
