@@ -38,7 +38,7 @@ namespace renviTra
 					}
 
 
-					unsafe private void DisposeForDefaultErrorHandler()
+					unsafe private void Release()
 					{
 						if (this.mNeedRelease)
 						{
@@ -54,7 +54,7 @@ namespace renviTra
 						{
 							try
 							{
-							DisposeForDefaultErrorHandler();
+							Release();
 							return;
 							}
 							finally
@@ -110,7 +110,7 @@ namespace nsPDFEditor_CLR
 		unsafe public bool Valid
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get{			if ((*(int*)GetReference()) == 3)
+			get{			if ((ClrStateModelEnum)(*(int*)GetReference()) == ClrStateModelEnum.Unknown)
 {
 				return false;
 		}
@@ -131,19 +131,19 @@ namespace nsPDFEditor_CLR
 				States state = new States();
 			// The int at offset 0 picks how the int at offset 4 is read: 0 as mark, 1 as review, 2
 			// as migration. Any other model returns a zeroed States.
-			switch (*(int*)GetReference())
+			switch ((ClrStateModelEnum)(*(int*)GetReference()))
 			{
-			case 0:
+			case ClrStateModelEnum.Marked:
 			{
 				state.MarkState = (ClrMarkStateEnum)(*(int*)((nint)GetReference() + 4));
 				break;
 			}
-			case 1:
+			case ClrStateModelEnum.Review:
 			{
 				state.ReviewState = (ClrReviewStateEnum)(*(int*)((nint)GetReference() + 4));
 				break;
 			}
-			case 2:
+			case ClrStateModelEnum.MigarationStatus:
 			{
 				state.MigarationState = (ClrMigarationStateEnum)(*(int*)((nint)GetReference() + 4));
 				break;
@@ -161,19 +161,19 @@ namespace nsPDFEditor_CLR
 				global::renviTra.AnnotStates* states = GetReference();
 			// Writes only the member that matches the current model, so set StateModel before
 			// State. For other models nothing is written.
-			switch (*(int*)states)
+			switch ((ClrStateModelEnum)(*(int*)states))
 			{
-			case 0:
+			case ClrStateModelEnum.Marked:
 			{
 				*(int*)((nint)states + 4) = (int)value.MarkState;
 				break;
 			}
-			case 1:
+			case ClrStateModelEnum.Review:
 			{
 				*(int*)((nint)states + 4) = (int)value.ReviewState;
 				break;
 			}
-			case 2:
+			case ClrStateModelEnum.MigarationStatus:
 			{
 				*(int*)((nint)states + 4) = (int)value.MigarationState;
 				break;
