@@ -143,19 +143,19 @@ namespace nsPDFEditor_CLR
       { 
         float[] color;
         AnnotColor* record = GetReference();
-        switch (*(int*)record)
+        switch ((ClrColorSpecification)(*(int*)record))
         {
-          case 0:
+          case ClrColorSpecification.Gray:
             color = new float[1];
             color[0] = *(float*)((IntPtr)record + 4);
             break;
-          case 1:
+          case ClrColorSpecification.RGB:
             color = new float[3];
             color[0] = *(float*)((IntPtr)record + 4);
             color[1] = *(float*)((IntPtr)record + 8);
             color[2] = *(float*)((IntPtr)record + 12);
             break;
-          case 2:
+          case ClrColorSpecification.CMYK:
             color = new float[4];
             color[0] = *(float*)((IntPtr)record + 4);
             color[1] = *(float*)((IntPtr)record + 8);
@@ -176,17 +176,17 @@ namespace nsPDFEditor_CLR
       set
       {
         AnnotColor* record = GetReference();
-        switch (*(int*)record)
+        switch ((ClrColorSpecification)(*(int*)record))
         {
-          case 0:
+          case ClrColorSpecification.Gray:
             *(float*)((IntPtr)record + 4) = value[0];
             break;
-          case 1:
+          case ClrColorSpecification.RGB:
             *(float*)((IntPtr)record + 4) = value[0];
             *(float*)((IntPtr)record + 8) = value[1];
             *(float*)((IntPtr)record + 12) = value[2];
             break;
-          case 2:
+          case ClrColorSpecification.CMYK:
             *(float*)((IntPtr)record + 4) = value[0];
             *(float*)((IntPtr)record + 8) = value[1];
             *(float*)((IntPtr)record + 12) = value[2];

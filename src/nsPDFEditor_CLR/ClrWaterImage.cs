@@ -101,7 +101,7 @@ using System.Drawing;
         private Bitmap mBitmap;
 
         /// <summary>
-        /// Builds a bitmap only for an image type of 1 at 24 bits per pixel, and returns null for
+        /// Builds a bitmap only for a BitmapRGB image at 24 bits per pixel, and returns null for
         /// any other format.
         /// </summary>
         public unsafe Bitmap Bitmap
@@ -109,7 +109,8 @@ using System.Drawing;
             get
             {
                 byte* image = (byte*)this.ImageWatermark;
-                if (*(int*)(image + ImageTypeOffset) != 1 || *(int*)(image + BitsPerPixelOffset) != 24)
+                if ((ClrWaterImageType)(*(int*)(image + ImageTypeOffset)) != ClrWaterImageType.BitmapRGB
+                    || *(int*)(image + BitsPerPixelOffset) != 24)
                 {
                     return null;
                 }

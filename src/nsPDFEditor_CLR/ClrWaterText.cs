@@ -67,8 +67,7 @@ using System.Drawing;
             {
                 // The font's native fields are copied into this watermark rather than linking to
                 // the source font, so later changes to the source do not reach this watermark.
-                NativeFontHandle fontHandle = value;
-                WaterFont* source = fontHandle.op_Implicit();
+                WaterFont* source = value.op_Implicit();
                 WaterFont* target = (WaterFont*)((byte*)this.TextWatermark + FontOffset);
                 // Style and size lie at the same relative offsets in the source and in the
                 // embedded font, which is why the same constants serve both sides.
