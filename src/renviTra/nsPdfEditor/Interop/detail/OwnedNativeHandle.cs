@@ -16,7 +16,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.mNeedRelease = needRelease;
         }
 
-        private unsafe void bdk()
+        private unsafe void Release()
         {
             if (this.mNeedRelease)
             {
@@ -27,7 +27,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.mNeedRelease = false;
         }
 
-        private unsafe void bdj()
+        private unsafe void ReleaseOnFinalize()
         {
             if (this.mNeedRelease)
             {
@@ -47,7 +47,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
             {
                 try
                 {
-                    this.bdk();
+                    this.Release();
                     return;
                 }
                 finally
@@ -58,7 +58,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
 
             try
             {
-                this.bdj();
+                this.ReleaseOnFinalize();
             }
             finally
             {

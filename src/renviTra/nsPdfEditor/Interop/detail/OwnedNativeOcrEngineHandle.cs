@@ -15,7 +15,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.mNeedRelease = needRelease;
         }
 
-        private unsafe void beb()
+        private unsafe void Release()
         {
             if (this.mNeedRelease)
             {
@@ -26,7 +26,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
             this.mNeedRelease = false;
         }
 
-        private unsafe void bea()
+        private unsafe void ReleaseOnFinalize()
         {
             if (this.mNeedRelease)
             {
@@ -45,7 +45,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
             {
                 try
                 {
-                    this.beb();
+                    this.Release();
                     return;
                 }
                 finally
@@ -56,7 +56,7 @@ namespace renviTra.nsPdfEditor.Interop.detail
 
             try
             {
-                this.bea();
+                this.ReleaseOnFinalize();
             }
             finally
             {
