@@ -1245,7 +1245,7 @@ namespace nsPDFEditor_CLR
 			{
 				// value must be non-null. Its pointer is taken through the handle's implicit
 				// conversion.
-				renviTra.ActionURI* source = ((renviTra.nsPdfEditor.Interop.detail.ActionUriHandle)value).op_Implicit();
+				renviTra.ActionURI* source = value.op_Implicit();
 				renviTra.ActionURI* target = (renviTra.ActionURI*)((long)GetReference() + 284L);
 				// The string is copied with the native assign routine, so both sides keep separate
 				// storage. The IsMap byte is then copied separately, because the string copy
