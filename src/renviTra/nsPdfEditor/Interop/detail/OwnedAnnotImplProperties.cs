@@ -25,7 +25,8 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				AnnotImplementProperties* pointer = GetPointer();
 				if (null != pointer)
 				{
-					// Module1.DestroyImplementProperties runs before delete, while the record is still allocated.
+					// Module1.DestroyImplementProperties runs before delete, while the record is still
+					// allocated.
 					Module1.DestroyImplementProperties(pointer);
 					Module1.delete((void*)pointer);
 				}

@@ -25,7 +25,8 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				BorderEntry* pointer = GetPointer();
 				if (null != pointer)
 				{
-					// Module1.DestroyBorderEntry runs while the memory is still allocated; delete comes last.
+					// Module1.DestroyBorderEntry runs while the memory is still allocated; delete comes
+					// last.
 					Module1.DestroyBorderEntry(pointer);
 					Module1.delete((void*)pointer);
 				}

@@ -25,7 +25,8 @@ namespace renviTra.nsPdfEditor.Interop.detail
 				BorderStyle* pointer = GetPointer();
 				if (null != pointer)
 				{
-					// Module1.DestroyBorderStyle runs before delete, while the memory is still allocated.
+					// Module1.DestroyBorderStyle runs before delete, while the memory is still
+					// allocated.
 					Module1.DestroyBorderStyle(pointer);
 					Module1.delete((void*)pointer);
 				}
